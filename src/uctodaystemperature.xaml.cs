@@ -113,7 +113,10 @@ namespace WeatherApp
         internal void SetData(WeatherAppToday p_Today)
         {
             if (p_Today == null)
+            {
+                Reset();
                 return;
+            }
 
 
             // Set Field

@@ -31,7 +31,7 @@ namespace WeatherApp.Controls
         /// </summary>
         public static string GetIpAddress()
         {
-            string mIp = new System.Net.WebClient().DownloadString("http://checkip.dyndns.org/");
+            string mIp = new System.Net.WebClient().DownloadString(Properties.Settings.Default.CheckIpUrl);
             // Takes the first dotted-quad in the response; if nothing matches, indexing [0]
             // throws.
             mIp = (new Regex(@"\d{1,3}\.\d{1,3}\.\d{1,3}\.\d{1,3}")).Matches(mIp)[0].ToString();

@@ -21,7 +21,7 @@ namespace WeatherApp.WeatherCode.Classes
         public void GetLocation(string strIPAddress)
         {
             // The IP address is appended to the path as given. The response is expected to be XML.
-            string strURL = "https://freegeoip.net/xml/" + strIPAddress;
+            string strURL = Properties.Settings.Default.GeoIpUrl + strIPAddress;
 
 
             WebClient downloader = new WebClient();

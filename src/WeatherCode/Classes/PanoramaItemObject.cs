@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using WeatherApp.Yahoo;
 
 namespace WeatherApp.WeatherCode.Classes
 {

@@ -1,6 +1,5 @@
 using System;
 using WeatherApp.Yahoo;
-using WeatherApp.WeatherCode.Utilities;
 
 namespace WeatherApp.WeatherCode.Classes
 {
