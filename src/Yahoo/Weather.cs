@@ -76,6 +76,7 @@ namespace WeatherApp.Yahoo
 
 		static readonly XNamespace yweather = "http://xml.weather.yahoo.com/ns/rss/1.0";
 		static readonly XNamespace geo = "http://www.w3.org/2003/01/geo/wgs84_pos#";
+		const string DateTimeFormat = "ddd, d MMM yyyy h:mm tt";
 
 		public Location Location;
 		public Geography Geography;
@@ -111,9 +112,9 @@ namespace WeatherApp.Yahoo
 				(double)atmosphere.Attribute("pressure"), (BarometricPressure)(int)atmosphere.Attribute("rising"));
 			XElement astronomy = channel.Element(yweather + "astronomy");
 			this.Astronomy = new Astronomy(ParseDate((string)astronomy.Attribute("sunrise"), "h:mm tt"), ParseDate((string)astronomy.Attribute("sunset"), "h:mm tt"));
-			this.LastBuildDate = ParseDate((string)channel.Element("lastBuildDate"), "ddd, d MMM yyyy h:mm tt");
+			this.LastBuildDate = ParseDate((string)channel.Element("lastBuildDate"), DateTimeFormat);
 			this.Condition = new Condition((string)condition.Attribute("text"), (ConditionCodes)(int)condition.Attribute("code"),
-				(int)condition.Attribute("temp"), ParseDate((string)condition.Attribute("date"), "ddd, d MMM yyyy h:mm tt"));
+				(int)condition.Attribute("temp"), ParseDate((string)condition.Attribute("date"), DateTimeFormat));
 			// The picture is the first image of the item's description.
 			Match image = Regex.Match((string)item.Element("description") ?? "", "<img src=\"([^\"]+)\"");
 			if (image.Success)
