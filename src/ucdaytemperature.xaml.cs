@@ -74,9 +74,7 @@ namespace WeatherApp
 
             if (!string.IsNullOrWhiteSpace(aImage))
             {
-                // The path must be relative, because an absolute URL string throws
-                // UriFormatException here.
-                var uriSource = new Uri(aImage, UriKind.Relative);
+                var uriSource = new Uri(aImage, UriKind.RelativeOrAbsolute);
                 ImageSource imageSource = new BitmapImage(uriSource);
                 ImageSource.Source = imageSource;
             }

@@ -162,7 +162,7 @@ namespace WeatherApp
 
             if (!string.IsNullOrWhiteSpace(aImage))
             {
-                var uriSource = new Uri(aImage, UriKind.Relative);
+                var uriSource = new Uri(aImage, UriKind.RelativeOrAbsolute);
                 ImageSource imageSource = new BitmapImage(uriSource);
                 ImagePath.Source = imageSource;
             }
