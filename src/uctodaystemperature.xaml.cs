@@ -19,8 +19,8 @@ namespace WeatherApp
 
 
         /// <summary>
-        /// The worker runs for the control's whole lifetime, because its loop never exits and has
-        /// no cancellation.
+        /// The worker runs while the control is loaded: unloading cancels it, and loading the
+        /// control again starts it again.
         /// </summary>
         BackgroundWorker lastUpdate = null;
 
@@ -29,12 +29,15 @@ namespace WeatherApp
             InitializeComponent();
             lastUpdate = new BackgroundWorker();
             this.Loaded += new RoutedEventHandler(ucTodaysTemperature_Loaded);
+            this.Unloaded += (sender, e) => lastUpdate.CancelAsync();
             lastUpdate.DoWork += new DoWorkEventHandler(lastUpdate_DoWork);
             lastUpdate.ProgressChanged += new ProgressChangedEventHandler(lastUpdate_ProgressChanged);
+            // A run cancelled just before the control came back starts again as it ends.
+            lastUpdate.RunWorkerCompleted += (sender, e) => { if (IsLoaded) lastUpdate.RunWorkerAsync(); };
             // This must be true before ReportProgress is called, otherwise ReportProgress throws
             // InvalidOperationException.
             lastUpdate.WorkerReportsProgress = true;
-            lastUpdate.RunWorkerAsync();
+            lastUpdate.WorkerSupportsCancellation = true;
         }
 
 
@@ -53,12 +56,12 @@ namespace WeatherApp
         }
 
         /// <summary>
-        /// Reports once immediately, then every 60 000 ms.
+        /// Reports once immediately, then every 60 000 ms until the worker is cancelled.
         /// </summary>
         void lastUpdate_DoWork(object sender, DoWorkEventArgs e)
         {
             lastUpdate.ReportProgress(0);
-            while (true)
+            while (!lastUpdate.CancellationPending)
             {
                 Thread.Sleep(1000 * 60);
                 lastUpdate.ReportProgress(0);
@@ -69,6 +72,8 @@ namespace WeatherApp
         void ucTodaysTemperature_Loaded(object sender, RoutedEventArgs e)
         {
             SetLocationName();
+            if (!lastUpdate.IsBusy)
+                lastUpdate.RunWorkerAsync();
         }
 
         public void SetLocationName()
@@ -87,7 +92,7 @@ namespace WeatherApp
         /// </summary>
         public void ResetTime()
         {
-            lastUpdate.ReportProgress(0);
+            lastUpdate_ProgressChanged(lastUpdate, new ProgressChangedEventArgs(0, null));
         }
         /// <summary>
         /// Only a backing field, and no label displays it.

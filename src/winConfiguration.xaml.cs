@@ -42,7 +42,7 @@ namespace WeatherApp
             // The event is subscribed on the type rather than on an instance, so this window
             // receives the results of every lookup raised while it is subscribed.
             YahooWeatherController.LocationsLoaded += new RoutedEventHandler(YahooWeatherController_LocationsLoaded);
-            txtCity.KeyDown += new KeyEventHandler(txtCity_KeyDown);
+            txtCity.KeyUp += new KeyEventHandler(txtCity_KeyUp);
             txtCity.Text = Properties.Settings.Default.Location;
             // This makes the instance the binding source for Locations and the option lists.
             DataContext = this;
@@ -65,12 +65,14 @@ namespace WeatherApp
             }
         }
 
-        void txtCity_KeyDown(object sender, KeyEventArgs e)
+        void txtCity_KeyUp(object sender, KeyEventArgs e)
         {
-            // KeyDown fires before the TextBox applies the key, so the query uses the text as it
-            // was before this key press. Every key, including arrows and Backspace, starts a new
-            // lookup.
-            YahooWeatherController.LoadLocations(txtCity.Text);
+            // KeyUp fires after the TextBox has applied the key, so the query uses the text as
+            // typed. Keys that leave the text as it was, such as the arrows, start no lookup.
+            if (txtCity.Text == text)
+                return;
+            text = txtCity.Text;
+            YahooWeatherController.LoadLocations(text);
         }
 
         void YahooWeatherController_LocationsLoaded(object sender, RoutedEventArgs e)
@@ -333,13 +335,14 @@ namespace WeatherApp
                     WeatherApp.Properties.Settings.Default.Location = txtCity.Text.ToString();
                 // Settings are persisted before the weather reset and startup registration. A
                 // failure in either call therefore keeps the saved values, and the catch below
-                // discards any exception from this block.
+                // tells the user of any exception from this block.
                 WeatherApp.Properties.Settings.Default.Save();
                 ((App)Application.Current).ResetWeather();
                 ((App)Application.Current).RunApplicationAtStarup();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "Update");
             }
             finally
             {

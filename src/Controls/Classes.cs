@@ -45,7 +45,9 @@ namespace WeatherApp.Controls
             ip = GetIpAddress();
             
             ClsVisitorsGeographicalLocation Geo = new ClsVisitorsGeographicalLocation();
-            Geo.GetLocation(ip);
+            // The lookup saves the city it finds as the Location setting, unless one is saved already.
+            Geo.GetLocation(ip).Wait();
+            city = Properties.Settings.Default.Location;
             return city;
         }
         

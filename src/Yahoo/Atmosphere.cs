@@ -29,7 +29,7 @@ namespace WeatherApp.Yahoo
 		public Atmosphere(int humidity, double visibility, double pressure, Weather.BarometricPressure rising)
 		{
 			this.Humidity = humidity;
-			this.Visibility = (double)visibility / 100;
+			this.Visibility = visibility;
 			this.Pressure = pressure;
 			this.Rising = rising;
 		}

@@ -34,6 +34,15 @@ namespace WeatherApp.Tests
         }
 
         [Fact]
+        public void LastUpdateCountsEveryMinuteBetweenTheLastTwoDates()
+        {
+            var today = new WeatherAppToday { Date = new DateTime(2026, 12, 18, 9, 0, 0) };
+            today.Date = new DateTime(2026, 12, 18, 10, 5, 0);
+
+            Assert.Equal(65, today.LastUpdate);
+        }
+
+        [Fact]
         public void DayConvertsToFahrenheit()
         {
             var day = new WeatherDay { MinCentiTemperatue = 10, MaxCentiTemperature = 20 };

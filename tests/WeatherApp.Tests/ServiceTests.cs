@@ -1,9 +1,8 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Threading;
+using System.Threading.Tasks;
 using WeatherApp.Controls;
 using WeatherApp.Properties;
 using WeatherApp.WeatherCode.Classes;
@@ -69,6 +68,7 @@ namespace WeatherApp.Tests
             Assert.Equal(4.84m, weather.Geography.Longitude);
             Assert.Equal(new double[] { -5, 10, 12 }, new[] { weather.Wind.Chill, weather.Wind.Direction, weather.Wind.Speed });
             Assert.Equal(78, weather.Atmosphere.Humidity);
+            Assert.Equal(5, weather.Atmosphere.Visibility);
             Assert.Equal(1021, weather.Atmosphere.Pressure);
             Assert.Equal(Weather.BarometricPressure.Rising, weather.Atmosphere.Rising);
             Assert.Equal(DateTime.Today.AddHours(8).AddMinutes(20), weather.Astronomy.Sunrise);
@@ -92,7 +92,7 @@ namespace WeatherApp.Tests
         }
 
         [Fact]
-        public void TheFirstStartFindsThePlaceFromThePublicAddress()
+        public async Task TheFirstStartFindsThePlaceFromThePublicAddress()
         {
             string saved = Settings.Default.Location;
             try
@@ -101,16 +101,13 @@ namespace WeatherApp.Tests
                 Assert.Equal("127.0.0.1", address);
 
                 Settings.Default.Location = "";
-                new ClsVisitorsGeographicalLocation().GetLocation(address);
-                var clock = Stopwatch.StartNew();
-                while (Settings.Default.Location == "" && clock.Elapsed < TimeSpan.FromSeconds(20))
-                    Thread.Sleep(50);
+                // App asks for the place off the UI thread, as here.
+                Assert.Equal("LYON", await Task.Run(() => GetUserLocation.GetLocation()));
                 Assert.Equal("LYON", Settings.Default.Location);
 
                 // A saved place is left alone.
                 Settings.Default.Location = "Paris";
-                new ClsVisitorsGeographicalLocation().GetLocation(address);
-                Thread.Sleep(2000);
+                await new ClsVisitorsGeographicalLocation().GetLocation(address);
                 Assert.Equal("Paris", Settings.Default.Location);
             }
             finally

@@ -1,5 +1,6 @@
 using System;
 using System.Net;
+using System.Threading.Tasks;
 using System.Windows;
 using System.Xml.Linq;
 using System.Windows.Controls;
@@ -16,9 +17,10 @@ namespace WeatherApp.WeatherCode.Classes
         
         /// <summary>
         /// The request runs asynchronously and the result is handled in the completion handler.
-        /// This method returns before any setting changes.
+        /// This method returns before any setting changes; the task it returns ends once the
+        /// completion handler has run.
         /// </summary>
-        public void GetLocation(string strIPAddress)
+        public Task GetLocation(string strIPAddress)
         {
             // The IP address is appended to the path as given. The response is expected to be XML.
             string strURL = Properties.Settings.Default.GeoIpUrl + strIPAddress;
@@ -27,7 +29,10 @@ namespace WeatherApp.WeatherCode.Classes
             WebClient downloader = new WebClient();
             Uri URI = new Uri(strURL, UriKind.Absolute);
             downloader.DownloadStringCompleted += new DownloadStringCompletedEventHandler(downloader_DownloadStringCompleted);
+            TaskCompletionSource<bool> handled = new TaskCompletionSource<bool>();
+            downloader.DownloadStringCompleted += (sender, e) => handled.SetResult(true);
             downloader.DownloadStringAsync(URI);
+            return handled.Task;
         }
         void downloader_DownloadStringCompleted(object sender, DownloadStringCompletedEventArgs e)
         {
@@ -53,18 +58,17 @@ namespace WeatherApp.WeatherCode.Classes
                         int intStart = -1, intEnd = -1;
 
 
-                        // This is the first occurrence of "City" in the raw text.
-                        intStart = e.Result.IndexOf("City");
+                        // This is the first City element in the raw text.
+                        intStart = e.Result.IndexOf("<City>");
                         if (intStart > -1)
                         {
                             intEnd = e.Result.IndexOf("</City>", intStart -1);
 
                             if (intEnd > -1)
                             {
-                                // The +5 skips the four letters of "City" plus the closing ">".
-                                // For example, with "City" at 10 and "</City>" at 21, this reads 6
-                                // characters from 15.
-                                string strCityFromXML = e.Result.Substring(intStart + 5, intEnd - intStart - 5);
+                                // The +6 skips the six characters of "<City>". For example, with
+                                // "<City>" at 10 and "</City>" at 22, this reads 6 characters from 16.
+                                string strCityFromXML = e.Result.Substring(intStart + 6, intEnd - intStart - 6);
                                 if (!string.IsNullOrWhiteSpace(strCityFromXML))
                                 {
                                     // The city is stored in upper case. A blank or whitespace-only

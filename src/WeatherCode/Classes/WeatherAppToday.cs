@@ -126,7 +126,7 @@ namespace WeatherApp.WeatherCode.Classes
                 else
                 {
                     TimeSpan q = m_Date.Value - m_LastDate.Value;
-                    return q.Minutes;
+                    return (int)q.TotalMinutes;
                 }
             }
         }
