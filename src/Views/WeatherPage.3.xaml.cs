@@ -20,7 +20,7 @@ namespace WeatherApp.Views
 			var dayLabel = new Label()
 			{
 				FontAttributes = FontAttributes.Bold,
-				FontSize = Device.GetNamedSize(NamedSize.Medium, (Label)null),
+				FontSize = Device.GetNamedSize(NamedSize.Medium, typeof(Label)),
 				HorizontalOptions = LayoutOptions.Start,
 				TextColor = Color.White,
 				VerticalOptions = LayoutOptions.Center,
@@ -46,7 +46,7 @@ namespace WeatherApp.Views
 			var maxTemperatureLabel = new Label()
 			{
 				FontAttributes = FontAttributes.Bold,
-				FontSize = Device.GetNamedSize(NamedSize.Medium, (Label)null),
+				FontSize = Device.GetNamedSize(NamedSize.Medium, typeof(Label)),
 				HorizontalOptions = LayoutOptions.End,
 				TextColor = Color.White,
 				VerticalOptions = LayoutOptions.Center,
@@ -59,7 +59,7 @@ namespace WeatherApp.Views
 			var minTemperatureLabel = new Label()
 			{
 				FontAttributes = FontAttributes.Bold,
-				FontSize = Device.GetNamedSize(NamedSize.Medium, (Label)null),
+				FontSize = Device.GetNamedSize(NamedSize.Medium, typeof(Label)),
 				HorizontalOptions = LayoutOptions.End,
 				TextColor = Color.LightGray,
 				VerticalOptions = LayoutOptions.Center,
