@@ -575,6 +575,12 @@ public partial class DroughtMonitor : ContentPage
              Btn_PreviousPrediction.IsEnabled = false;
          }
         }
+        ActualMap_condition = "NON"; //only the prediction map is drawn again, with the districts and names its own buttons left
+        if (PredictionMap_condition == "NON")
+        {
+            PredictionMap_condition = btn_showdistricts_predictionMap.IsVisible ? "DroughtPattern" : btn_shownames_predictionMap.IsVisible ? "DroughtPattern+Districts" : "DroughtPattern+Districts+Names";
+        }
+        droughtMapLayer.Sublayers.Clear();
         AddDroughtPatterns();
         AddDistrictBoundaries();
     }
@@ -595,6 +601,12 @@ public partial class DroughtMonitor : ContentPage
              Btn_PreviousPrediction.IsEnabled = true;
          }
         }
+        ActualMap_condition = "NON"; //only the prediction map is drawn again, with the districts and names its own buttons left
+        if (PredictionMap_condition == "NON")
+        {
+            PredictionMap_condition = btn_showdistricts_predictionMap.IsVisible ? "DroughtPattern" : btn_shownames_predictionMap.IsVisible ? "DroughtPattern+Districts" : "DroughtPattern+Districts+Names";
+        }
+        droughtMapLayer.Sublayers.Clear();
         AddDroughtPatterns();
         AddDistrictBoundaries();
     }
@@ -603,7 +615,7 @@ public partial class DroughtMonitor : ContentPage
     {
         if (y < 10.1)
         {
-         y = y + 0.2;
+         y = Math.Round(y + 0.2, 1);
          droughtMapLayer_Actual.ZoomPanBehavior.ZoomLevel = y;
          btn_zoomOut_actualMap.IsEnabled = true;
         }
@@ -617,7 +629,7 @@ public partial class DroughtMonitor : ContentPage
     {
         if (y > 6.7)
         {
-         y = y - 0.2;
+         y = Math.Round(y - 0.2, 1);
          droughtMapLayer_Actual.ZoomPanBehavior.ZoomLevel = y;
          btn_zoomIn_actualMap.IsEnabled = true;
         }
@@ -687,13 +699,13 @@ public partial class DroughtMonitor : ContentPage
     {
         if (z < 10.1)
         {
-         z = z + 0.2;
+         z = Math.Round(z + 0.2, 1);
          droughtMapLayer.ZoomPanBehavior.ZoomLevel = z;
          btn_zoomOut_predictionMap.IsEnabled = true;
         }
         else if (z == 10.1)
         {
-         droughtMapLayer.ZoomPanBehavior.ZoomLevel = y;
+         droughtMapLayer.ZoomPanBehavior.ZoomLevel = z;
          btn_zoomIn_predictionMap.IsEnabled = false;
         }
     }
@@ -701,7 +713,7 @@ public partial class DroughtMonitor : ContentPage
     {
         if (z > 7.1)
         {
-         z = z - 0.2;
+         z = Math.Round(z - 0.2, 1);
          droughtMapLayer.ZoomPanBehavior.ZoomLevel = z;
          btn_zoomIn_predictionMap.IsEnabled = true;
         }

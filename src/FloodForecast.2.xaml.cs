@@ -351,7 +351,7 @@ public partial class FloodForecast : ContentPage
         DisableProneAreasMapControls();
         if (zoomfactor2_prone < 20)
         {
-            zoomfactor2_prone = zoomfactor2_prone + 0.2;
+            zoomfactor2_prone = Math.Round(zoomfactor2_prone + 0.2, 1);
             FloodProneAreas_MapLayer.ZoomPanBehavior.ZoomLevel = zoomfactor2_prone;
 
             Btn_zoomOut_proneAreasMap.IsEnabled = true;
@@ -368,7 +368,7 @@ public partial class FloodForecast : ContentPage
         DisableProneAreasMapControls();
         if (zoomfactor2_prone > 9.2)
         {
-            zoomfactor2_prone = zoomfactor2_prone - 0.2;
+            zoomfactor2_prone = Math.Round(zoomfactor2_prone - 0.2, 1);
             FloodProneAreas_MapLayer.ZoomPanBehavior.ZoomLevel = zoomfactor2_prone;
 
             Btn_zoomIn_proneAreasMap.IsEnabled = true;

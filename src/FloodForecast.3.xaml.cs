@@ -90,7 +90,7 @@ namespace WeatherApp
         {
             if (zoomfactor2_forecast < 20)
             {
-                zoomfactor2_forecast = zoomfactor2_forecast + 0.2;
+                zoomfactor2_forecast = Math.Round(zoomfactor2_forecast + 0.2, 1);
                 FloodForecast_MapLayer.ZoomPanBehavior.ZoomLevel = zoomfactor2_forecast;
                 RainfallForecast_MapLayer.ZoomPanBehavior.ZoomLevel = zoomfactor2_forecast;
                 Btn_zoomOut_floodForecastMap.IsEnabled = true;
@@ -107,7 +107,7 @@ namespace WeatherApp
         {
             if (zoomfactor2_forecast > 9.2)
             {
-                zoomfactor2_forecast = zoomfactor2_forecast - 0.2;
+                zoomfactor2_forecast = Math.Round(zoomfactor2_forecast - 0.2, 1);
                 FloodForecast_MapLayer.ZoomPanBehavior.ZoomLevel = zoomfactor2_forecast;
                 RainfallForecast_MapLayer.ZoomPanBehavior.ZoomLevel = zoomfactor2_forecast;
                 Btn_zoomIn_floodForecastMap.IsEnabled = true;

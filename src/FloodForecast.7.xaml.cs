@@ -28,11 +28,6 @@ namespace WeatherApp
         private sealed partial class PageState
         {
         }
-
-        public FloodForecast()
-        {
-            InitializeComponent();
-        }
     }
 
 }

@@ -15,9 +15,6 @@ namespace WeatherApp
     {
         private sealed partial class ForecastState
         {
-            public ForecastState()
-            {
-            }
         }
     }
 }

@@ -83,10 +83,20 @@ public partial class FloodForecast : ContentPage
 	protected override async void OnAppearing()
 	{
 		base.OnAppearing();
+		if (BouncingLabel.Opacity == 1) //the banner was shown before the page was left
+		{
+			StartScrollingText();
+		}
 
 		await AddDsmRegionSublayerAsync(); //adds dsm region boundary in flood prone region
 		await  AddDsmFloodProneAreasSublayerAsync();
 		await WaitForSublayersToRenderAsync(); //checks if sublayers were succesufully added
+	}
+
+	protected override void OnDisappearing()
+	{
+		base.OnDisappearing();
+		bannerTimer++; //stops the banner's timer
 	}
 
 	private async Task WaitForSublayersToRenderAsync()
@@ -178,6 +188,7 @@ public partial class FloodForecast : ContentPage
 		}
 		catch (Exception)
 		{
+			await DisplayAlert("River discharge", "The river discharge data could not be loaded.", "OK");
 		}
 	}
 
@@ -370,11 +381,14 @@ public partial class FloodForecast : ContentPage
 
 
 
+    private int bannerTimer; // Only the timer started last keeps running
+
     private async void StartScrollingText()
     {
         double startX = scrollView_Bouncing.Width;
         double endX = -BouncingLabel.Width;
         double speed = 2.5;
+        int timer = ++bannerTimer;
 
         BouncingLabel.TranslationX = startX;
 
@@ -391,7 +405,7 @@ public partial class FloodForecast : ContentPage
                 }
 
                 BouncingLabel.TranslationX = newX;
-                return true; // Keep the timer running
+                return timer == bannerTimer; // Keep the timer running until another starts or the page is left
             });
     }
 
@@ -477,6 +491,7 @@ public partial class FloodForecast : ContentPage
 		catch (Exception ex)
 		{
 			Debug.WriteLine($"An error occurred: {ex.Message}");
+			throw;
 		}
 	}
 
@@ -572,6 +587,11 @@ public partial class FloodForecast : ContentPage
 		catch (Exception ex)
 		{
 			Debug.WriteLine($"An error occurred: {ex.Message}");
+			await MainThread.InvokeOnMainThreadAsync(() =>
+			{
+				lbl_warning.Text = "FLOOD ALERTS COULD NOT\nBE CHECKED";
+				border_warning.IsVisible = true;
+			});
 		}
 	}
 

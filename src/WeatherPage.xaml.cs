@@ -25,8 +25,12 @@ public partial class WeatherPage : ContentPage
 
     protected override async void OnAppearing()
     {
-        place = "DAR";
         base.OnAppearing();
+        if (place != null) //the place or city chosen before the page was left stays shown
+        {
+            return;
+        }
+        place = "DAR";
         await GetLocation();
         await GetWeatherDataByLocation(latitude, longitude);
     }
@@ -37,7 +41,8 @@ public partial class WeatherPage : ContentPage
         return true;
     }
 
-    public async Task GetLocation()
+    //false when the user's location could not be found
+    public async Task<bool> GetLocation()
     {
         if (place == "DAR")
         {
@@ -84,12 +89,14 @@ public partial class WeatherPage : ContentPage
                     {
                         LblLatLocation.Text = "NIL";
                         LblLonLocation.Text = "NIL";
+                        return false;
                     }
                 }
             }
             catch (Exception)
             {
-
+                await DisplayAlert("My location", "Your location could not be found.", "OK");
+                return false;
             }
         }
 
@@ -97,7 +104,7 @@ public partial class WeatherPage : ContentPage
 
         LblLatLocation.Text = "Lat: " + Math.Round(latitude, 2).ToString();
         LblLonLocation.Text = "Lon: " + Math.Round(longitude, 2).ToString();
-
+        return true;
     }
 
     public async Task GetWeatherDataByLocation(double latitude, double longitude)
@@ -307,6 +314,7 @@ public partial class WeatherPage : ContentPage
 		}
         catch (Exception)
         {
+            await DisplayAlert("Weather", "The weather could not be loaded.", "OK");
         }
 
     }
@@ -329,6 +337,7 @@ public partial class WeatherPage : ContentPage
 
         Root weatherObj = await ApiServices.GetWeatherByCity(city.ToString());
 
+            WeatherList.Clear();
             foreach (var item in weatherObj.list)
             {
                 WeatherList.Add(item);
@@ -525,6 +534,7 @@ public partial class WeatherPage : ContentPage
         }
         catch (Exception)
         {
+            await DisplayAlert("Weather", "The weather of " + city + " could not be loaded.", "OK");
         }
     }
 
@@ -548,7 +558,10 @@ public partial class WeatherPage : ContentPage
     {
         place = "newPlace";
         this.ShowTodaysDateAndTime();
-        await GetLocation();
+        if (!await GetLocation()) //the NIL labels or the message stay, and no weather is shown for the earlier place
+        {
+            return;
+        }
         await GetWeatherDataByLocation(latitude, longitude);
     }
 
