@@ -40,15 +40,12 @@ namespace WeatherApp.Controls
         
         public static string GetLocation()
         {
-            string ip = string.Empty;
-            string city = string.Empty;
-            ip = GetIpAddress();
+            string ip = GetIpAddress();
             
             ClsVisitorsGeographicalLocation Geo = new ClsVisitorsGeographicalLocation();
             // The lookup saves the city it finds as the Location setting, unless one is saved already.
             Geo.GetLocation(ip).Wait();
-            city = Properties.Settings.Default.Location;
-            return city;
+            return Properties.Settings.Default.Location;
         }
         
     }

@@ -12,7 +12,7 @@ namespace WeatherApp.Yahoo
 		{
 			set
 			{
-				this.dVisibility = (double)value / 100;
+				this.dVisibility = value / 100;
 			}
 			get
 			{

@@ -27,11 +27,10 @@ namespace WeatherApp.WeatherCode.Classes
 
 
             WebClient downloader = new WebClient();
-            Uri URI = new Uri(strURL, UriKind.Absolute);
             downloader.DownloadStringCompleted += new DownloadStringCompletedEventHandler(downloader_DownloadStringCompleted);
             TaskCompletionSource<bool> handled = new TaskCompletionSource<bool>();
             downloader.DownloadStringCompleted += (sender, e) => handled.SetResult(true);
-            downloader.DownloadStringAsync(URI);
+            downloader.DownloadStringAsync(new Uri(strURL, UriKind.Absolute));
             return handled.Task;
         }
         void downloader_DownloadStringCompleted(object sender, DownloadStringCompletedEventArgs e)
@@ -54,7 +53,6 @@ namespace WeatherApp.WeatherCode.Classes
                     if (e.Result != null && string.IsNullOrWhiteSpace(Properties.Settings.Default.Location))
                     {
                         #region "Parse to Get the City"
-                        string strResult = e.Result;
                         int intStart = -1, intEnd = -1;
 
 
