@@ -56,11 +56,11 @@ namespace WeatherApp
             // Celsius is shown for any TempType other than exactly "Fahrenheit" (case-sensitive).
             if (Settings.Default.TempType == "Fahrenheit")
             {
-                lblTmperature.Content = p_Today.MinForenTemp.ToString() + "°f  -  " + p_Today.MaxForenTemp.ToString() + "°f";
+                lblTemperature.Content = p_Today.MinForenTemp.ToString() + "°f  -  " + p_Today.MaxForenTemp.ToString() + "°f";
             }
             else
             {
-                lblTmperature.Content = p_Today.MinCentiTemperatue.ToString() + "°c  -  " + p_Today.MaxCentiTemperature.ToString() + "°c";
+                lblTemperature.Content = p_Today.MinCentiTemperatue.ToString() + "°c  -  " + p_Today.MaxCentiTemperature.ToString() + "°c";
             }
 
             // Set Image

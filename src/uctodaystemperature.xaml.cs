@@ -15,7 +15,7 @@ namespace WeatherApp
 {
     public partial class ucTodaysTemperature : SBaseControl
     {
-        String lnlControlDay;
+        String m_ControlDay;
 
 
         /// <summary>
@@ -48,10 +48,10 @@ namespace WeatherApp
             this.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Normal, new Action(
                     delegate()
                     {
-                        var aTimeSpane = DateTime.Now - (((App)System.Windows.Application.Current).AppStartLastUpdateDateTime);
+                        var aTimeSpan = DateTime.Now - ((App)Application.Current).AppStartLastUpdateDateTime;
                         // Minutes are truncated, so 119 seconds since the last update shows
                         // "Updated 1 mins ago".
-                        lblLastUpdate.Content = "Updated " + (int)aTimeSpane.TotalMinutes + " mins ago  ";
+                        lblLastUpdate.Content = "Updated " + (int)aTimeSpan.TotalMinutes + " mins ago  ";
                     }));
         }
 
@@ -101,11 +101,11 @@ namespace WeatherApp
         {
             get
             {
-                return lnlControlDay;
+                return m_ControlDay;
             }
             set
             {
-                lnlControlDay = value;
+                m_ControlDay = value;
             }
         }
 

@@ -33,7 +33,7 @@ namespace WeatherApp
         private List<CustomInfo> AllSpeedUnits = new List<CustomInfo>();
         
         private List<string> m_Locations = new List<string>();
-        private string text = string.Empty;
+        private string lookedUpText = string.Empty;
 
         public winConfiguration()
         {
@@ -69,10 +69,10 @@ namespace WeatherApp
         {
             // KeyUp fires after the TextBox has applied the key, so the query uses the text as
             // typed. Keys that leave the text as it was, such as the arrows, start no lookup.
-            if (txtCity.Text == text)
+            if (txtCity.Text == lookedUpText)
                 return;
-            text = txtCity.Text;
-            YahooWeatherController.LoadLocations(text);
+            lookedUpText = txtCity.Text;
+            YahooWeatherController.LoadLocations(lookedUpText);
         }
 
         void YahooWeatherController_LocationsLoaded(object sender, RoutedEventArgs e)
@@ -332,7 +332,7 @@ namespace WeatherApp
                 // IsChecked is a nullable bool, so an indeterminate toggle is stored as false.
                 WeatherApp.Properties.Settings.Default.RunAtStartup = tglRunAtStartup.IsChecked==true;
                 if (!string.IsNullOrWhiteSpace(this.txtCity.Text))
-                    WeatherApp.Properties.Settings.Default.Location = txtCity.Text.ToString();
+                    WeatherApp.Properties.Settings.Default.Location = txtCity.Text;
                 // Settings are persisted before the weather reset and startup registration. A
                 // failure in either call therefore keeps the saved values, and the catch below
                 // tells the user of any exception from this block.

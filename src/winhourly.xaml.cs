@@ -26,16 +26,16 @@ namespace WeatherApp
 
         private void SetTime()
         {
-            var p_Now = DateTime.Now;
+            var hour = DateTime.Now;
             for (int i = 0; i < 24; i++)
             {
                 if (this.FindName("hourly" + i.ToString()) != null)
                 {
                     // Advancing before assigning makes hourly0 one hour after now: at 14:20,
                     // hourly0 gets 15:20 and hourly23 gets 14:20 the next day.
-                    p_Now = p_Now.AddHours(1);
+                    hour = hour.AddHours(1);
                     var control = this.FindName("hourly" + i.ToString()) as Controls.SBaseControl;
-                    control.Hour = p_Now;
+                    control.Hour = hour;
                 }
             }
         }

@@ -114,7 +114,7 @@ namespace WeatherApp
             // and configuration controls are returned unchanged.
             if (control is Detail)
             {
-                ((control as Detail)).SetData(((App)App.Current).Days);
+                (control as Detail).SetData(((App)App.Current).Days);
             }
             else if (control is ucTodaysTemperature)
             {
@@ -130,8 +130,7 @@ namespace WeatherApp
         public string GetControlKey(ModuleTypes p_ModuleType)
         {
             // For example, ModuleTypes.Hourly gives "WeatherApp_Hourly_Key".
-            string p_Key = "WeatherApp_" + p_ModuleType.ToString() + "_Key";
-            return p_Key;
+            return "WeatherApp_" + p_ModuleType.ToString() + "_Key";
         }
 
         /// <summary>
@@ -169,11 +168,11 @@ namespace WeatherApp
                 }
                 else if (item.Header.ToString().ToLower() == "5 days")
                 {
-                    if (contentControl5fays == null)
+                    if (contentControl5Days == null)
                     {
-                        contentControl5fays = new MahApps.Metro.Controls.TransitioningContentControl();
+                        contentControl5Days = new MahApps.Metro.Controls.TransitioningContentControl();
                     }
-                    this.contentControl5fays.Content = FindControl(ModuleTypes.Detail); ;
+                    this.contentControl5Days.Content = FindControl(ModuleTypes.Detail);
                 }
                 else if (item.Header.ToString().ToLower() == "hourly")
                 {
@@ -212,9 +211,9 @@ namespace WeatherApp
             this.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Normal, new Action(() =>
             {
                 // Only updates once the 5 Days tab has been visited and holds a Detail control.
-                if (this.contentControl5fays.Content is Detail)
+                if (this.contentControl5Days.Content is Detail)
                 {
-                    (this.contentControl5fays.Content as Detail).SetData(Days);
+                    (this.contentControl5Days.Content as Detail).SetData(Days);
                 }
             }));
         }

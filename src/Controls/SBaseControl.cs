@@ -12,14 +12,14 @@ namespace WeatherApp.Controls
 
         void SBaseControl_Loaded(object sender, RoutedEventArgs e)
         {
-            LoadedOnces = true;
+            LoadedOnce = true;
         }
 
         protected abstract string ControlDay { get; set; }
         protected abstract Grid MainGrid { get; }
         DateTime m_Day;
 
-        bool LoadedOnces = false;
+        bool LoadedOnce = false;
 
         /// <summary>
         /// Becomes true on the first Loaded event and is never reset, so later reloads still report
@@ -29,7 +29,7 @@ namespace WeatherApp.Controls
         {
             get
             {
-                return LoadedOnces;
+                return LoadedOnce;
             }
         }
 

@@ -17,11 +17,11 @@ namespace WeatherApp.Controls
             WindowStartupLocation = WindowStartupLocation.Manual;
             // Anchors the window near the bottom-right of the primary screen; on 1920x1080 this
             // gives Left 1670, Top 620.
-            Top = (SystemParameters.PrimaryScreenHeight) - 460;
-            Left = (SystemParameters.PrimaryScreenWidth) - 250;
+            Top = SystemParameters.PrimaryScreenHeight - 460;
+            Left = SystemParameters.PrimaryScreenWidth - 250;
             Closing += new System.ComponentModel.CancelEventHandler(SBaseWindow_Closing);
-            System.Windows.Media.Color redColor = (System.Windows.Media.Color)ColorConverter.ConvertFromString("#41B1E1");
-            Foreground = new SolidColorBrush(redColor);
+            System.Windows.Media.Color foregroundColor = (System.Windows.Media.Color)ColorConverter.ConvertFromString("#41B1E1");
+            Foreground = new SolidColorBrush(foregroundColor);
             ShowIconOnTitleBar = true;
             Background = Brushes.Black;
         }

@@ -8,7 +8,7 @@ namespace WeatherApp.Yahoo
 		public Weather.ConditionCodes Code = Weather.ConditionCodes.NotAvailable;
 		public int Temperature = -1;
 		public DateTime Date = new DateTime();
-		private string xImage;
+		private string strImage;
 		/// <summary>
 		/// Image is not set by the constructor and stays null until assigned.
 		/// </summary>
@@ -16,11 +16,11 @@ namespace WeatherApp.Yahoo
 		{
 			get
 			{
-				return this.xImage;
+				return this.strImage;
 			}
 			set
 			{
-				this.xImage = value;
+				this.strImage = value;
 			}
 		}
 
