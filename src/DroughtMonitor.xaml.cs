@@ -627,13 +627,13 @@ public partial class DroughtMonitor : ContentPage
     }
     private void Btn_zoomOut_actualMap_Clicked(object sender, EventArgs e)
     {
-        if (y > 6.7)
+        if (y > x_actual)
         {
          y = Math.Round(y - 0.2, 1);
          droughtMapLayer_Actual.ZoomPanBehavior.ZoomLevel = y;
          btn_zoomIn_actualMap.IsEnabled = true;
         }
-        else if (y == 6.7)
+        else if (y == x_actual)
         {
          droughtMapLayer_Actual.ZoomPanBehavior.ZoomLevel = y;
          btn_zoomOut_actualMap.IsEnabled = false;
@@ -711,13 +711,13 @@ public partial class DroughtMonitor : ContentPage
     }
     private void Btn_zoomOut_predictionMap_Clicked(object sender, EventArgs e)
     {
-        if (z > 7.1)
+        if (z > x_prediction)
         {
          z = Math.Round(z - 0.2, 1);
          droughtMapLayer.ZoomPanBehavior.ZoomLevel = z;
          btn_zoomIn_predictionMap.IsEnabled = true;
         }
-        else if (z == 7.1)
+        else if (z == x_prediction)
         {
          droughtMapLayer.ZoomPanBehavior.ZoomLevel = z;
          btn_zoomOut_predictionMap.IsEnabled = false;

@@ -105,14 +105,14 @@ namespace WeatherApp
 
         private void Btn_zoomOut_floodForecastMap_Clicked(object sender, EventArgs e)
         {
-            if (zoomfactor2_forecast > 9.2)
+            if (zoomfactor2_forecast > zoomfactor1_forecast)
             {
                 zoomfactor2_forecast = Math.Round(zoomfactor2_forecast - 0.2, 1);
                 FloodForecast_MapLayer.ZoomPanBehavior.ZoomLevel = zoomfactor2_forecast;
                 RainfallForecast_MapLayer.ZoomPanBehavior.ZoomLevel = zoomfactor2_forecast;
                 Btn_zoomIn_floodForecastMap.IsEnabled = true;
             }
-            else if (zoomfactor2_forecast == 9.2)
+            else if (zoomfactor2_forecast == zoomfactor1_forecast)
             {
                 FloodForecast_MapLayer.ZoomPanBehavior.ZoomLevel = zoomfactor2_forecast;
                 RainfallForecast_MapLayer.ZoomPanBehavior.ZoomLevel = zoomfactor2_forecast;

@@ -366,14 +366,14 @@ public partial class FloodForecast : ContentPage
     private void Btn_zoomOut_proneAreasMap_Clicked(object sender, EventArgs e)
     {
         DisableProneAreasMapControls();
-        if (zoomfactor2_prone > 9.2)
+        if (zoomfactor2_prone > zoomfactor1_prone)
         {
             zoomfactor2_prone = Math.Round(zoomfactor2_prone - 0.2, 1);
             FloodProneAreas_MapLayer.ZoomPanBehavior.ZoomLevel = zoomfactor2_prone;
 
             Btn_zoomIn_proneAreasMap.IsEnabled = true;
         }
-        else if (zoomfactor2_prone == 9.2)
+        else if (zoomfactor2_prone == zoomfactor1_prone)
         {
             FloodProneAreas_MapLayer.ZoomPanBehavior.ZoomLevel = zoomfactor2_prone;
             Btn_zoomOut_proneAreasMap.IsEnabled = false;
